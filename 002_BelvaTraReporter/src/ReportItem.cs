@@ -405,7 +405,7 @@ namespace BelvaTra.Reporter
                     return;
                 }
 
-                Func.HttpUnility.PacketHttpSend(WupHelper.MakeupPacket<ZENTERIX.MetricDetailSet>(metricDetailSet, "metric", "reportDetailV2"), "http://statwup.example");
+                Func.HttpUnility.PacketHttpSend(WupHelper.MakeupPacket<ZENTERIX.MetricDetailSet>(metricDetailSet, "metric", "reportDetailV2"), ReporterImpl.ReportUrl);
             }
             catch
             {

@@ -12,5 +12,10 @@ namespace BelvaTra.Reporter
         /// "os_version".
         /// </summary>
         public static Func<string, string> FuncGetMachineInfo { get; set; }
+
+        /// <summary>
+        /// The stat server's address that every report is posted to.
+        /// </summary>
+        public static string ReportUrl { get; set; } = "http://statwup.example";
     }
 }
