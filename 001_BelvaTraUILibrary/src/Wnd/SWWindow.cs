@@ -247,6 +247,7 @@ namespace BelvaTra.UILibrary.Wnd
 			if (this.HeaderBar != null)
 			{
 				this.HeaderBar.AddHandler(Grid.MouseLeftButtonDownEvent, new MouseButtonEventHandler(OnHeaderBarMouseLeftButtonDown));
+				this.HeaderBar.AddHandler(Grid.MouseRightButtonUpEvent, new MouseButtonEventHandler((sender, e) => OpenSystemContextMenu(e)));
 			}
 
 			base.OnApplyTemplate();
@@ -369,17 +370,19 @@ namespace BelvaTra.UILibrary.Wnd
 		}
 
 		/// <summary>
-		/// Provides an entry point to override the close button behavior.
+		/// Closes the window; override to change the close button behavior.
 		/// </summary>
 		protected virtual void OnCloseButtonClicked()
 		{
+			this.Close();
 		}
 
 		/// <summary>
-		/// Provides an entry point to override the minimize button behavior.
+		/// Minimizes the window; override to change the minimize button behavior.
 		/// </summary>
 		protected virtual void OnMinimizeButtonClicked()
 		{
+			this.WindowState = WindowState.Minimized;
 		}
 
 		/// <summary>
