@@ -82,16 +82,15 @@ namespace BelvaTra.Reporter
                 }
                 else
                 {
-                    // Dictionary.Add throws on a second None entry. The catch swallows it, so the
-                    // state returned is the one left from before.
-                    _vReportList.Add(TickTimeType.None, new ReportItemValue
+                    // A second entry before sending replaces the first, as a later End does.
+                    _vReportList[TickTimeType.None] = new ReportItemValue
                     {
                         iReportTaskType = ReportTaskType.RealTimeType,
                         sReportType = ReportType,
                         sReportModule = ReportModule,
                         sDimsKeyValue = DimsKeyValue,
                         sFieldsKeyValue = FieldsKeyValue,
-                    });
+                    };
                     _taskState = ReportTaskState.Finish;
                 }
                 // The task type is set even when the input was rejected as Invalid.

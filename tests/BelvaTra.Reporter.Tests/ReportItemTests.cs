@@ -99,6 +99,17 @@ namespace BelvaTra.Reporter.Tests
         }
 
         [Fact]
+        public void SecondRealTimeEntryBeforeReportIsTheOneSent()
+        {
+            var item = new ReportItem();
+            item.addItem("login", "page", Dims("result", "ok"), NoFields());
+            Assert.Equal(ReportTaskState.Finish, item.addItem("login", "page", Dims("result", "retry"), NoFields()));
+            item.Report();
+
+            Assert.Equal("retry", Dim(Single(), "result"));
+        }
+
+        [Fact]
         public void TimedReportArrivesWithDurationInMsAndBeginDimsMerged()
         {
             var item = new ReportItem();
