@@ -173,6 +173,8 @@ namespace BelvaTra.UILibrary.Wnd
 			this.MaxHeight = (CurrentMonitor.WorkingArea.Height + 2 * 8) / dWndDIP; ;
 
 			Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
+			// The static event would otherwise keep a closed window alive and still refresh it.
+			this.Closed += (sender, e) => Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
 
 			// Registered with handledEventsToo, so the drag flags are cleared even when a child
 			// marks the release handled.
@@ -635,7 +637,10 @@ namespace BelvaTra.UILibrary.Wnd
 			}
 
 			// Runs for every state, so leaving Maximized resets the margin to 0.
-			this.LayoutRoot.Margin = defaultMargin;
+			if (this.LayoutRoot != null)
+			{
+				this.LayoutRoot.Margin = defaultMargin;
+			}
 
 			this.PreviousState = WindowState;
 		}
@@ -679,15 +684,15 @@ namespace BelvaTra.UILibrary.Wnd
 						// Capturing the mouse keeps move and release events coming once the
 						// pointer leaves the window.
 						ToggleWindowState();
-						Top = (screen_pos.Y - cur_pos.Y) / dWndDIP;
-						Left = (screen_pos.X - x) / dWndDIP;
+						Top = screen_pos.Y / dWndDIP - cur_pos.Y;
+						Left = screen_pos.X / dWndDIP - x;
 						this.CaptureMouse();
 					}
 					// Until release, every move repositions the window by hand, and header presses
 					// are ignored.
 					isManualDrag = true;
-					Top = (screen_pos.Y - mouseDownPosition.Y) / dWndDIP;
-					Left = (screen_pos.X - x) / dWndDIP;
+					Top = screen_pos.Y / dWndDIP - mouseDownPosition.Y;
+					Left = screen_pos.X / dWndDIP - x;
 				}
 			}
 		}
