@@ -21,7 +21,7 @@ namespace BelvaTra.UILibrary.Util
                     return dpiVal;
                 }
 
-                var g = Graphics.FromHwnd(IntPtr.Zero);
+                using var g = Graphics.FromHwnd(IntPtr.Zero);
                 var dpiX = g.DpiX;
                 double dpiScale = dpiX / 96;
                 dpiVal = dpiScale;
