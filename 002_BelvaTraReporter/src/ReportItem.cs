@@ -300,10 +300,8 @@ namespace BelvaTra.Reporter
             string version = "";
             try
             {
-                FileInfo fileInfo = null;
-
-                fileInfo = new FileInfo(fileName);
-                if (fileInfo != null && fileInfo.Exists)
+                FileInfo fileInfo = new FileInfo(fileName);
+                if (fileInfo.Exists)
                 {
                     version = FileVersionInfo.GetVersionInfo(fileName).FileVersion;
                 }
@@ -353,9 +351,9 @@ namespace BelvaTra.Reporter
                         detail.vDimension.Add(new ZENTERIX.Dimension { sName = dim.Key, sValue = dim.Value });
                     }
 
-                    foreach (var dim in _vReportList[TickTimeType.None].sFieldsKeyValue)
+                    foreach (var field in _vReportList[TickTimeType.None].sFieldsKeyValue)
                     {
-                        detail.vFiled.Add(new ZENTERIX.Field { sName = dim.Key, fValue = dim.Value });
+                        detail.vFiled.Add(new ZENTERIX.Field { sName = field.Key, fValue = field.Value });
                     }
                 }
                 else if (_vReportList.ContainsKey(TickTimeType.End))
@@ -369,16 +367,16 @@ namespace BelvaTra.Reporter
                     // A positive lTime is in .NET ticks and is sent as whole milliseconds, e.g.
                     // 25,000,000 ticks gives 2500. Zero and the negative codes -1 and -2 are sent
                     // unchanged.
-                    detail.vFiled.Add(new ZENTERIX.Field { sName = "timeresult", fValue = _vReportList[TickTimeType.End].lTime > 0 ? (long)((new TimeSpan(_vReportList[TickTimeType.End].lTime)).TotalMilliseconds):(double)_vReportList[TickTimeType.End].lTime });
+                    detail.vFiled.Add(new ZENTERIX.Field { sName = "timeresult", fValue = _vReportList[TickTimeType.End].lTime > 0 ? (long)((new TimeSpan(_vReportList[TickTimeType.End].lTime)).TotalMilliseconds):_vReportList[TickTimeType.End].lTime });
 
                     foreach (var dim in _vReportList[TickTimeType.End].sDimsKeyValue)
                     {
                         detail.vDimension.Add(new ZENTERIX.Dimension { sName = dim.Key, sValue = dim.Value });
                     }
 
-                    foreach (var dim in _vReportList[TickTimeType.End].sFieldsKeyValue)
+                    foreach (var field in _vReportList[TickTimeType.End].sFieldsKeyValue)
                     {
-                        detail.vFiled.Add(new ZENTERIX.Field { sName = dim.Key, fValue = dim.Value });
+                        detail.vFiled.Add(new ZENTERIX.Field { sName = field.Key, fValue = field.Value });
                     }
 
                     // Begin dims and fields are merged only when End holds a real duration. When
@@ -391,9 +389,9 @@ namespace BelvaTra.Reporter
                             detail.vDimension.Add(new ZENTERIX.Dimension { sName = dim.Key, sValue = dim.Value });
                         }
 
-                        foreach (var dim in _vReportList[TickTimeType.Begin].sFieldsKeyValue)
+                        foreach (var field in _vReportList[TickTimeType.Begin].sFieldsKeyValue)
                         {
-                            detail.vFiled.Add(new ZENTERIX.Field { sName = dim.Key, fValue = dim.Value });
+                            detail.vFiled.Add(new ZENTERIX.Field { sName = field.Key, fValue = field.Value });
                         }
                     }
                 }
