@@ -22,9 +22,7 @@ namespace BelvaTra.UILibrary.Util
                 }
 
                 using var g = Graphics.FromHwnd(IntPtr.Zero);
-                var dpiX = g.DpiX;
-                double dpiScale = dpiX / 96;
-                dpiVal = dpiScale;
+                dpiVal = g.DpiX / 96;
                 return dpiVal;
             }
             catch

@@ -170,7 +170,7 @@ namespace BelvaTra.UILibrary.Wnd
 			this.Loaded += OnLoaded;
 			// Caps the height at the working area plus 8 device pixels above and below, in DIPs.
 			// Example: 1040 px at 144 dpi gives (1040 + 16) / 1.5 = 704.
-			this.MaxHeight = (CurrentMonitor.WorkingArea.Height + 2 * 8) / dWndDIP; ;
+			this.MaxHeight = (CurrentMonitor.WorkingArea.Height + 2 * 8) / dWndDIP;
 
 			Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
 			// The static event would otherwise keep a closed window alive and still refresh it.
@@ -410,8 +410,8 @@ namespace BelvaTra.UILibrary.Wnd
 		///最大化后按钮
 		/// </summary>
 		/// <param name="maximizeButtonVisibility"></param>
-		/// <param name="reverseMaximizeButtonVisiility"></param>
-		private void SetMaximizeButtonsVisibility(Visibility maximizeButtonVisibility, Visibility reverseMaximizeButtonVisiility)
+		/// <param name="reverseMaximizeButtonVisibility"></param>
+		private void SetMaximizeButtonsVisibility(Visibility maximizeButtonVisibility, Visibility reverseMaximizeButtonVisibility)
 		{
 			if (this.MaximizeButton != null)
 			{
@@ -419,7 +419,7 @@ namespace BelvaTra.UILibrary.Wnd
 			}
 			if (this.RestoreButton != null)
 			{
-				this.RestoreButton.Visibility = reverseMaximizeButtonVisiility;
+				this.RestoreButton.Visibility = reverseMaximizeButtonVisibility;
 			}
 		}
 
@@ -618,10 +618,7 @@ namespace BelvaTra.UILibrary.Wnd
 				this.MaxHeight = (CurrentMonitor.WorkingArea.Height + 2 * 8) / dWndDIP;
 				this.MaxWidth = double.PositiveInfinity;
 
-				if (WindowState != WindowState.Maximized)
-				{
-					SetMaximizeButtonsVisibility(Visibility.Visible, Visibility.Collapsed);
-				}
+				SetMaximizeButtonsVisibility(Visibility.Visible, Visibility.Collapsed);
 			}
 			else
 			{
